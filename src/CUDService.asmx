@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="CUDService.asmx.cs" Class="VALRELIO.Org.CommonlyUsedDept.CUDService" %>
