@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Builds src/ and serves it on http://127.0.0.1:8080: nginx in front of fastcgi-mono-server4. Run from the repo root.
+# Builds and serves src/ on http://127.0.0.1:8080 (nginx, fastcgi-mono-server4).
 set -e
 dotnet build src
 mkdir -p src/App_Data

@@ -1,1 +1,1 @@
-<%@ WebService Language="C#" CodeBehind="CUDService.asmx.cs" Class="VALRELIO.Org.CommonlyUsedDept.CUDService" %>
+<%@ WebService Language="C#" Class="VALRELIO.Org.CommonlyUsedDept.CUDService" %>

@@ -1,5 +1,4 @@
-// Stand-in for the maker's runtime logging library (VALRELIO.Runtime.Common.Logging), which can't be had:
-// only the members the service calls; writes one line per entry to standard output.
+// Stand-in for the maker's logging library, which can't be had: writes each entry to standard output.
 using System;
 
 namespace VALRELIO.Runtime.Common.Logging
@@ -14,9 +13,7 @@ namespace VALRELIO.Runtime.Common.Logging
     public interface IGTPLog
     {
         void WriteTraceLog(LogLevel level, Action<FormatMessageHandler> formatMessageCallback);
-
         void WriteExceptionLog(Exception ex, string message);
-
         void WriteExceptionLog(Exception ex, Action<FormatMessageHandler> formatMessageCallback);
     }
 
@@ -24,37 +21,27 @@ namespace VALRELIO.Runtime.Common.Logging
     {
         public static IGTPLog GetLogger(Type type)
         {
-            return new ConsoleLog(type);
+            return new ConsoleLog { Name = type.Name };
+        }
+    }
+
+    internal class ConsoleLog : IGTPLog
+    {
+        internal string Name;
+
+        public void WriteTraceLog(LogLevel level, Action<FormatMessageHandler> formatMessageCallback)
+        {
+            formatMessageCallback((format, args) => Console.WriteLine("{0} {1} {2}", level, Name, string.Format(format, args)));
         }
 
-        private class ConsoleLog : IGTPLog
+        public void WriteExceptionLog(Exception ex, string message)
         {
-            private readonly Type type;
+            Console.WriteLine("Error {0} {1} {2}", Name, message, ex);
+        }
 
-            public ConsoleLog(Type type)
-            {
-                this.type = type;
-            }
-
-            public void WriteTraceLog(LogLevel level, Action<FormatMessageHandler> formatMessageCallback)
-            {
-                formatMessageCallback((format, args) => Write(level.ToString(), string.Format(format, args), null));
-            }
-
-            public void WriteExceptionLog(Exception ex, string message)
-            {
-                Write("Error", message, ex);
-            }
-
-            public void WriteExceptionLog(Exception ex, Action<FormatMessageHandler> formatMessageCallback)
-            {
-                formatMessageCallback((format, args) => Write("Error", string.Format(format, args), ex));
-            }
-
-            private void Write(string level, string message, Exception ex)
-            {
-                Console.WriteLine("{0} {1} {2} {3}", level, type.Name, message, ex);
-            }
+        public void WriteExceptionLog(Exception ex, Action<FormatMessageHandler> formatMessageCallback)
+        {
+            formatMessageCallback((format, args) => WriteExceptionLog(ex, string.Format(format, args)));
         }
     }
 }
