@@ -13,13 +13,13 @@ namespace VALRELIO.Org.CommonlyUsedDept.Action
         // Raises the change id of the user and app that record @p0 belongs to.
         private const string RaiseGroupChg = "INSERT INTO CommonlyUsedDeptChg SELECT UserId, AppId, 1 FROM CommonlyUsedDept WHERE RecId = @p0 ON CONFLICT DO UPDATE SET ChgId = ChgId + 1;";
 
-        public int AddDailyDep(long userId, string appId, long depId, ref long sortNo, long paltForm)
+        public int AddDailyDep(long userId, string appId, long depId, ref long sortNo, long platForm)
         {
             if (sortNo == 0)
             {
                 sortNo = (long)Query("SELECT IFNULL(MAX(SortNo), 0) + 1 AS SortNo FROM CommonlyUsedDept WHERE UserId = @p0 AND AppId = @p1", userId, appId)[0]["SortNo"];
             }
-            long recId = (long)Query("INSERT INTO CommonlyUsedDept (UserId, AppId, DepId, SortNo, PlatForm) VALUES (@p0, @p1, @p2, @p3, @p4); SELECT last_insert_rowid() AS RecId", userId, appId, depId, sortNo, paltForm)[0]["RecId"];
+            long recId = (long)Query("INSERT INTO CommonlyUsedDept (UserId, AppId, DepId, SortNo, PlatForm) VALUES (@p0, @p1, @p2, @p3, @p4); SELECT last_insert_rowid() AS RecId", userId, appId, depId, sortNo, platForm)[0]["RecId"];
             Query(RaiseGroupChg, recId);
             return (int)recId;
         }
