@@ -14,8 +14,8 @@ namespace VALRELIO.Org.CommonlyUsedDept
         protected void Page_Load(object sender, EventArgs e)
         {
             CommonlyUsedDeptService CUDService = new CommonlyUsedDeptService();
-            long NewID = 1;
-            int ret = CUDService.AddDailyDep(8080, "Web8080", 8000, ref NewID, 1000);
+            long sortNo = 1;
+            int ret = CUDService.AddDailyDep(8080, "Web8080", 8000, ref sortNo, 1000);
             CUDService.ModDailyDep(ret, 2);
             string retStr = CUDService.GetDailyDepInfo(8080, "Web8080");
             CUDService.ModDailyDep(ret, 3);
